@@ -316,7 +316,7 @@ namespace TimeTradingChecker
                             int loopTo13 = przyrostyWzgledneWskazane.Count - 1;
                             for (tempListCount = 0; tempListCount <= loopTo13; tempListCount++)
                             {
-                                if (licz05 + tempListCount <= przyrostyWzgledne1.Count - 1)
+                                if (licz05 + tempListCount <= dane1.Count - 1)
                                 {
                                      if (System.Math.Round(dane1[licz05 + tempListCount].Item6 - dane1[licz05 + tempListCount].Item3, numerDoPorownywania) == System.Math.Round(daneWskazane[tempListCount].Item4 - daneWskazane[tempListCount].Item1, numerDoPorownywania))
                                     {
@@ -330,7 +330,7 @@ namespace TimeTradingChecker
                                 int loopTo14 = przyrostyWzgledneWskazane.Count - 1;
                                 for (tempListCount1 = 0; tempListCount1 <= loopTo14; tempListCount1++)
                                 {
-                                    if (licz05 + tempListCount1 <= przyrostyWzgledne1.Count - 1)
+                                    if (licz05 + tempListCount1 <= dane1.Count - 1)
                                     {
                                         if (System.Math.Round(dane1[licz05 + tempListCount1].Item6 - dane1[licz05 + tempListCount1].Item3, numerDoPorownywania) == System.Math.Round(daneWskazane[tempListCount1].Item4 - daneWskazane[tempListCount1].Item1, numerDoPorownywania))
                                             ile += 1;
@@ -702,7 +702,7 @@ namespace TimeTradingChecker
             int loopTo10 = ema2kopia.Count - 1;
             int tempListCount9;
             for (tempListCount9 = 0; tempListCount9 <= loopTo10; tempListCount9++)
-                histogram.Add(ema2kopia[tempListCount9] - signal[tempListCount9]);
+                histogram.Add(ema2kopia[tempListCount9] - signal[tempListCount9 + 1]);
         }
         
     }

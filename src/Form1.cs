@@ -10,6 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using CompareMethod = Microsoft.VisualBasic.CompareMethod;
 
 namespace TimeTradingChecker
 {
