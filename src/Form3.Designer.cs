@@ -6,9 +6,9 @@ namespace TimeTradingChecker
 {
     public partial class Form3
     {
-        private ListBox ListBox1;
+        internal ListBox ListBox1;
 
-        private Chart Chart1;
+        internal Chart Chart1;
 
         private void InitializeComponent()
         {

@@ -64,7 +64,6 @@ namespace TimeTradingChecker
                 var d = MyData3[i];
                 wskazany.Points.AddXY(MyData3.Count + 1 + i, d.Item2, d.Item3, d.Item1, d.Item4);
             }
-            Chart1.Invalidate();
         }
     }
 }

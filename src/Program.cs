@@ -14,7 +14,12 @@ namespace TimeTradingChecker
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("pl-PL");
             Application.EnableVisualStyles();
-            Application.Run(My.MyProject.Forms.Form1);
+            // Mono does not enable again a main form that Application.Run(form) starts and its Load disables,
+            // so the main form is shown and the loop runs until it closes.
+            Form1 form = My.MyProject.Forms.Form1;
+            form.FormClosed += (sender, e) => Application.ExitThread();
+            form.Show();
+            Application.Run();
         }
     }
 }

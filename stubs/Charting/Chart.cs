@@ -18,11 +18,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoubleBuffered = true;
             BackColor = Color.White;
+            Series = new SeriesCollection(this);
         }
 
         public Collection<ChartArea> ChartAreas { get; } = new Collection<ChartArea>();
 
-        public SeriesCollection Series { get; } = new SeriesCollection();
+        public SeriesCollection Series { get; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -45,6 +46,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             float step = (float)(ClientSize.Width / (xMax - xMin));
             Func<double, float> X = x => (float)((x - xMin) * step);
             Func<double, float> Y = y => (float)(ClientSize.Height - 5 - (y - yMin) / (yMax - yMin) * (ClientSize.Height - 10));
+            var columns = drawn.Where(s => s.ChartType == SeriesChartType.Column).ToList();
+            float columnWidth = step * 2 / 3 / Math.Max(1, columns.Count);
             foreach (Series series in drawn)
             {
                 using (var pen = new Pen(series.Color, Math.Max(1, series.BorderWidth)))
@@ -67,7 +70,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                                 e.Graphics.DrawLine(pen, x, Y(p.YValues[3]), x + step / 4, Y(p.YValues[3]));
                                 break;
                             case SeriesChartType.Column:
-                                e.Graphics.FillRectangle(brush, x - step / 3, Math.Min(y, Y(0)), step * 2 / 3, Math.Abs(Y(0) - y));
+                                e.Graphics.FillRectangle(brush, x - step / 3 + columns.IndexOf(series) * columnWidth, Math.Min(y, Y(0)), columnWidth, Math.Abs(Y(0) - y));
                                 break;
                             case SeriesChartType.Line:
                                 if (last.HasValue)
@@ -119,8 +122,29 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color BackColor { get; set; }
     }
 
+    // Series and points repaint their chart when they change, as the real control does.
     public class SeriesCollection : Collection<Series>
     {
+        private readonly Control owner;
+
+        internal SeriesCollection(Control owner)
+        {
+            this.owner = owner;
+        }
+
+        protected override void InsertItem(int index, Series item)
+        {
+            item.Points.Owner = owner;
+            base.InsertItem(index, item);
+            owner.Invalidate();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            owner.Invalidate();
+        }
+
         public Series this[string name] => this.First(s => s.Name == name);
 
         public Series Add(string name)
@@ -169,6 +193,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPointCollection : Collection<DataPoint>
     {
+        internal Control Owner { get; set; }
+
+        protected override void InsertItem(int index, DataPoint item)
+        {
+            base.InsertItem(index, item);
+            Owner?.Invalidate();
+        }
+
         // Y values that are all null make an empty point, a gap in the series.
         public int AddXY(object xValue, params object[] yValue)
         {
