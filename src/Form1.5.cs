@@ -13,7 +13,8 @@ namespace TimeTradingChecker
         {
             DataTable dataTable = new DataTable();
             string[] lines = File.ReadAllLines(fileName);
-            foreach (string nazwa in lines[0].Split(new string[] { separator }, StringSplitOptions.None))
+            string[] separators = { separator };
+            foreach (string nazwa in lines[0].Split(separators, StringSplitOptions.None))
             {
                 dataTable.Columns.Add(nazwa);
             }
@@ -21,7 +22,7 @@ namespace TimeTradingChecker
             {
                 if (lines[i].Trim() != "")
                 {
-                    dataTable.Rows.Add(lines[i].Split(new string[] { separator }, StringSplitOptions.None));
+                    dataTable.Rows.Add(lines[i].Split(separators, StringSplitOptions.None));
                 }
             }
             return dataTable;

@@ -35,7 +35,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Axis axis = ChartAreas[0].AxisY;
             double yMin = double.IsNaN(axis.Minimum) ? points.Min(p => p.YValues.Min()) : axis.Minimum;
             double yMax = double.IsNaN(axis.Maximum) ? points.Max(p => p.YValues.Max()) : axis.Maximum;
-            if (drawn.Any(s => s.ChartType == SeriesChartType.Column))
+            var columns = drawn.Where(s => s.ChartType == SeriesChartType.Column).ToList();
+            if (columns.Count > 0)
             {
                 yMin = Math.Min(yMin, 0);
                 yMax = Math.Max(yMax, 0);
@@ -46,7 +47,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             float step = (float)(ClientSize.Width / (xMax - xMin));
             Func<double, float> X = x => (float)((x - xMin) * step);
             Func<double, float> Y = y => (float)(ClientSize.Height - 5 - (y - yMin) / (yMax - yMin) * (ClientSize.Height - 10));
-            var columns = drawn.Where(s => s.ChartType == SeriesChartType.Column).ToList();
             float columnWidth = step * 2 / 3 / Math.Max(1, columns.Count);
             foreach (Series series in drawn)
             {
@@ -65,7 +65,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         switch (series.ChartType)
                         {
                             case SeriesChartType.Stock:
-                                e.Graphics.DrawLine(pen, x, Y(p.YValues[0]), x, Y(p.YValues[1]));
+                                e.Graphics.DrawLine(pen, x, y, x, Y(p.YValues[1]));
                                 e.Graphics.DrawLine(pen, x - step / 4, Y(p.YValues[2]), x, Y(p.YValues[2]));
                                 e.Graphics.DrawLine(pen, x, Y(p.YValues[3]), x + step / 4, Y(p.YValues[3]));
                                 break;
