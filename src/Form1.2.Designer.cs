@@ -135,7 +135,8 @@ namespace TimeTradingChecker
                 Chart4.Series[5].ChartType = SeriesChartType.Point;
             }
 
-            globalneprzesuniecieMacd = IloscZaznaczonych[0];
+            if (IloscZaznaczonych.Count > 0)
+                globalneprzesuniecieMacd = IloscZaznaczonych[0];
 
             Chart4.ChartAreas[0].AxisY.Minimum = minima;
             Chart4.ChartAreas[0].AxisY.Maximum = maksima;

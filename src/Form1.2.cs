@@ -93,7 +93,7 @@ namespace TimeTradingChecker {
             for (int i = 0, loopTo4 = iloscdanych; i <= loopTo4; i++) {
                 if (ema1.Count - 1 - (iloscdanych - i) >= 0)
                     wykres.Series[2].Points.AddXY(i, ema1[ema1.Count - 1 - (iloscdanych - i)]);
-                if (signal.Count - 1 - (iloscdanych - i) >= 0)
+                if (ema2.Count - 1 - (iloscdanych - i) >= 0)
                     wykres.Series[3].Points.AddXY(i, ema2[ema2.Count - 1 - (iloscdanych - i)]);
             }
 
@@ -189,7 +189,7 @@ namespace TimeTradingChecker {
             }
             int licznik = 0;
             if (zaznaczonedane != 0) {
-                for (int d = 0, loopTo1 = DataGridView1.Rows.Count - 1; d <= loopTo1; d++) {
+                for (int d = 1, loopTo1 = DataGridView1.Rows.Count - 1; d <= loopTo1; d++) {
                     if (DataGridView1.Rows[d].Selected == true) {
                         Chart1.Series[0].Points.AddXY(licznik, danezroznicowane[d - 1].Item1);
                         Chart1.Series[1].Points.AddXY(licznik, danezroznicowane[d - 1].Item2);

@@ -165,9 +165,9 @@ namespace TimeTradingChecker
                             }
                             if (string.Compare(wskazaneDaneString, nazwadnia, false) != 0)
                             {
-                                if ((double)ile / daneWskazane.Count * 100d >= Convert.ToDouble(this.NumericUpDown2.Value))
+                                if ((double)ile / danezroznicowaneWskazane.Count * 100d >= Convert.ToDouble(this.NumericUpDown2.Value))
                                 {
-                                    listaPodobienstw.Add(Tuple.Create(nazwadnia, (double)ile / daneWskazane.Count));
+                                    listaPodobienstw.Add(Tuple.Create(nazwadnia, (double)ile / danezroznicowaneWskazane.Count));
                                 }
                             }
                         }
@@ -229,9 +229,9 @@ namespace TimeTradingChecker
                             }
                             if (string.Compare(wskazaneDaneString, nazwadnia, false) != 0)
                             {
-                                if ((double)ile / daneWskazane.Count * 100d >= Convert.ToDouble(this.NumericUpDown2.Value))
+                                if ((double)ile / przyrostyLogarytmiczneWskazane.Count * 100d >= Convert.ToDouble(this.NumericUpDown2.Value))
                                 {
-                                    listaPodobienstw.Add(Tuple.Create(nazwadnia, (double)ile / daneWskazane.Count));
+                                    listaPodobienstw.Add(Tuple.Create(nazwadnia, (double)ile / przyrostyLogarytmiczneWskazane.Count));
                                 }
                             }                            
                         }
@@ -293,9 +293,9 @@ namespace TimeTradingChecker
                             }
                             if (string.Compare(wskazaneDaneString, nazwadnia, false) != 0)
                             {
-                                if ((double)ile / daneWskazane.Count * 100d >= Convert.ToDouble(this.NumericUpDown2.Value))
+                                if ((double)ile / przyrostyWzgledneWskazane.Count * 100d >= Convert.ToDouble(this.NumericUpDown2.Value))
                                 {
-                                    listaPodobienstw.Add(Tuple.Create(nazwadnia, (double)ile / daneWskazane.Count));
+                                    listaPodobienstw.Add(Tuple.Create(nazwadnia, (double)ile / przyrostyWzgledneWskazane.Count));
                                 }
                             }
                         }
@@ -313,7 +313,7 @@ namespace TimeTradingChecker
                             string nazwadnia = "";
                             int tempListCount;
                             int tempListCount1;
-                            int loopTo13 = przyrostyWzgledneWskazane.Count - 1;
+                            int loopTo13 = daneWskazane.Count - 1;
                             for (tempListCount = 0; tempListCount <= loopTo13; tempListCount++)
                             {
                                 if (licz05 + tempListCount <= dane1.Count - 1)
@@ -327,7 +327,7 @@ namespace TimeTradingChecker
                             if (pasuje)
                             {
                                 nazwadnia = dane1[licz05].Item1 + " " + dane1[licz05].Item2;
-                                int loopTo14 = przyrostyWzgledneWskazane.Count - 1;
+                                int loopTo14 = daneWskazane.Count - 1;
                                 for (tempListCount1 = 0; tempListCount1 <= loopTo14; tempListCount1++)
                                 {
                                     if (licz05 + tempListCount1 <= dane1.Count - 1)

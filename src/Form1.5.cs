@@ -8,12 +8,12 @@ namespace TimeTradingChecker
 {
     public partial class Form1 : Form
     {
-        // Reads a price file: the first line names the columns, every later non-empty line is a row.
+        // Reads a price file: the first line names the columns, every later non-empty line is a row; "VBTAB" means a tab.
         private DataTable TworzTabele2(string fileName, string separator)
         {
             DataTable dataTable = new DataTable();
             string[] lines = File.ReadAllLines(fileName);
-            string[] separators = { separator };
+            string[] separators = { separator.ToUpper() == "VBTAB" ? "\t" : separator };
             foreach (string nazwa in lines[0].Split(separators, StringSplitOptions.None))
             {
                 dataTable.Columns.Add(nazwa);

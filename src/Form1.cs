@@ -380,10 +380,10 @@ namespace TimeTradingChecker
 		private void data_to_txt(List<double> dt, string filename, string sep)
 		{
 			StreamWriter streamWriter = new StreamWriter(filename, false);
-			int num = checked(srednie.Count - 1);
+			int num = checked(dt.Count - 1);
 			for (int i = 0; i <= num; i = checked(i + 1))
 			{
-				streamWriter.Write(srednie[i].ToString() + sep);
+				streamWriter.Write(dt[i].ToString() + sep);
 			}
 			streamWriter.Close();
 		}

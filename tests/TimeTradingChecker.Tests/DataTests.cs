@@ -31,7 +31,7 @@ namespace TimeTradingChecker.Tests
         public void ReloadReadsTabsForVbtabAndClearsTheColumnChoice()
         {
             Form1 form = Ui.StartWith(Ui.Prices(30, 30).Replace(",", "\t"), "VBTAB");
-            Assert.Single(form.DataGridView1.Columns);
+            Assert.Equal(6, form.DataGridView1.Columns.Count);
             Ui.Choose(form, form.DataGridView1.Columns[0].Name);
 
             form.Button1.PerformClick();

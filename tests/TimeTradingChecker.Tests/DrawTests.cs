@@ -71,6 +71,20 @@ namespace TimeTradingChecker.Tests
         }
 
         [Fact]
+        public void RowsBeforeTheDrawnOnesAndTheFirstRowAreDrawnWithoutTheirMissingValues()
+        {
+            // Rows 150 to 154 stand before the last 20 rows: no candle or MACD of them is drawn, their changes are.
+            Form1 form = Ui.Drawn(Ui.Prices(200, 10), 150, 5);
+            Assert.Empty(form.Chart4.Series["MACD wskazany"].Points);
+            Assert.Equal(5, form.Chart1.Series["Open"].Points.Count);
+
+            // The first row has no change before it.
+            form.DataGridView1.Rows[0].Selected = true;
+            form.Button2.PerformClick();
+            Assert.Equal(5, form.Chart1.Series["Open"].Points.Count);
+        }
+
+        [Fact]
         public void Button5RecomputesMacdFromTheChosenAveragesAndPrice()
         {
             Form1 form = Draw();

@@ -105,6 +105,23 @@ namespace TimeTradingChecker.Tests
         }
 
         [Fact]
+        public void SharesCountTheRowsThatEachKindOfSearchCompares()
+        {
+            // Rows 150 to 154 stand before the last 20 rows, so their changes are compared but no candle.
+            Form1 form = Ui.Drawn(Ui.Prices(200, 10), 150, 5);
+            Ui.Answer(Ui.Type("1"));
+            form.Button3.PerformClick();
+            Assert.Contains(Tuple.Create(At(140), 1.0), Ui.Results().MyData);
+
+            for (int i = 190; i < 195; i++)
+                form.DataGridView1.Rows[i].Selected = true;
+            form.Button2.PerformClick();
+            Ui.Answer(Ui.Type("4"));
+            form.Button3.PerformClick();
+            Assert.Contains(Tuple.Create(At(180), 1.0), Ui.Results().MyData);
+        }
+
+        [Fact]
         public void ChoosingAFoundPeriodDrawsItsCandlesBesideTheSelectedRows()
         {
             Form1 form = Ui.Drawn(Ui.Prices(80, 40), 70, 5);
