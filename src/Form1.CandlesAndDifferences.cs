@@ -34,16 +34,16 @@ namespace TimeTradingChecker {
             maximum = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - iloscdanych].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
 
             for (int i = 0, loopTo = iloscdanych; i <= loopTo; i++) {
-                double Hight = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                double Low = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                double Open = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                double Close = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                double open = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                double high = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                double low = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                double close = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
 
-                if (Low > maximum)
-                    maximum = Low;
-                if (Open < minimum)
-                    minimum = Open;
-                wykres.Series[0].Points.AddXY(i, Low, Open, Hight, Close);
+                if (high > maximum)
+                    maximum = high;
+                if (low < minimum)
+                    minimum = low;
+                wykres.Series[0].Points.AddXY(i, high, low, open, close);
             }
             bool zaznaczonedane = false;
             List<int> przesuniecialist = new List<int>();
@@ -54,14 +54,14 @@ namespace TimeTradingChecker {
                     przesuniecialist.Add(iloscdanych - i);
                     zaznaczonelist.Add(Conversions.ToString(Operators.AddObject(Operators.AddObject(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[0].Value, " "), DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[1].Value)));
 
-                    double Hight = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                    double Low = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                    double Open = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                    double Close = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                    double open = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                    double high = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                    double low = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                    double close = System.Convert.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[DataGridView1.Rows.Count - 1 - (iloscdanych - i)].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
 
-                    wykres.Series[1].Points.AddXY(i, Low, Open, Hight, Close);
+                    wykres.Series[1].Points.AddXY(i, high, low, open, close);
 
-                    daneWskazane.Add(Tuple.Create(Hight, Low, Open, Close));
+                    daneWskazane.Add(Tuple.Create(open, high, low, close));
                 }
                 else {
                     wykres.Series[1].Points.AddXY(i, new object[4]);
@@ -125,11 +125,11 @@ namespace TimeTradingChecker {
         private void roznicowaneDane() {
             danezroznicowane.Clear();
             for (int i = 1, loopTo = DataGridView1.Rows.Count - 1; i <= loopTo; i++) {
-                var Hight = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                var Low = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                var Open = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                var Close = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-                danezroznicowane.Add(Tuple.Create(Hight, Low, Open, Close));
+                var open = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                var high = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                var low = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                var close = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary)) - Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+                danezroznicowane.Add(Tuple.Create(open, high, low, close));
             }
         }
 
@@ -224,14 +224,14 @@ namespace TimeTradingChecker {
             }
         }
 
-        private void przysrostLogarytmiczny() {
+        private void przyrostLogarytmiczny() {
             przyrostyLogarytmiczne.Clear();
             for (int i = 1, loopTo = DataGridView1.Rows.Count - 1; i <= loopTo; i++) {
-                var Hight = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
-                var Low = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
-                var Open = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
-                var Close = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
-                przyrostyLogarytmiczne.Add(Tuple.Create(Hight, Low, Open, Close));
+                var open = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
+                var high = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
+                var low = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
+                var close = Math.Log(Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary)) / Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i - 1].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary)));
+                przyrostyLogarytmiczne.Add(Tuple.Create(open, high, low, close));
             }
         }
     }

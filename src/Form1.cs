@@ -518,7 +518,7 @@ namespace TimeTradingChecker
 				dane.Add(Tuple.Create(DataGridView1.Rows[i].Cells[0].Value.ToString(), DataGridView1.Rows[i].Cells[1].Value.ToString(), item, item2, item3, item4));
 			}
 			roznicowaneDane();
-			przysrostLogarytmiczny();
+			przyrostLogarytmiczny();
 			przyrostWzgledny();
 			MACDcreator(Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, decimal.One)), dane);
 			WykresMACD(Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, decimal.One)));
