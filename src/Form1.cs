@@ -299,20 +299,19 @@ namespace TimeTradingChecker
 			start = 0;
 			try
 			{
-				OpenFileDialog openFileDialog = OpenFileDialog1;
-				if (openFileDialog.ShowDialog() == DialogResult.OK)
+				if (OpenFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					FileName = openFileDialog.FileName;
+					FileName = OpenFileDialog1.FileName;
 					if (!kontroler)
 					{
 						DataTable dataTable = TworzTabele(FileName, TextBox1.Text);
 						ds.Tables.Add(dataTable);
 						DataGridView1.DataSource = dataTable;
-						koniec = checked(DataGridView1.Rows.Count - 1);
+						koniec = DataGridView1.Rows.Count - 1;
 						kontroler = true;
-						DataGridView1.FirstDisplayedScrollingRowIndex = checked(DataGridView1.RowCount - 1);
+						DataGridView1.FirstDisplayedScrollingRowIndex = DataGridView1.RowCount - 1;
 						DataGridView1.Rows[0].Selected = false;
-						DataGridView1.Rows[checked(DataGridView1.Rows.Count - 2)].Selected = true;
+						DataGridView1.Rows[DataGridView1.Rows.Count - 2].Selected = true;
 					}
 					else
 					{
@@ -323,14 +322,13 @@ namespace TimeTradingChecker
 						DataTable dataTable = TworzTabele(FileName, TextBox1.Text);
 						ds.Tables.Add(dataTable);
 						DataGridView1.DataSource = dataTable;
-						koniec = checked(DataGridView1.Rows.Count - 1);
-						DataGridView1.FirstDisplayedScrollingRowIndex = checked(DataGridView1.RowCount - 1);
+						koniec = DataGridView1.Rows.Count - 1;
+						DataGridView1.FirstDisplayedScrollingRowIndex = DataGridView1.RowCount - 1;
 						DataGridView1.Rows[0].Selected = false;
-						DataGridView1.Rows[checked(DataGridView1.Rows.Count - 2)].Selected = true;
+						DataGridView1.Rows[DataGridView1.Rows.Count - 2].Selected = true;
 					}
 					Text = "Porównanie -" + Path.GetFileName(FileName);
 				}
-				openFileDialog = null;
 			}
 			catch (Exception ex)
 			{
@@ -364,15 +362,14 @@ namespace TimeTradingChecker
 				ds.Tables.Add(dataTable);
 				DataGridView1.DataSource = dataTable;
 				srednie.Clear();
-				koniec = checked(DataGridView1.Rows.Count - 1);
-				int num = checked(listaNazw.Count<string>() - 1);
-				for (int i = 0; i <= num; i = checked(i + 1))
+				koniec = DataGridView1.Rows.Count - 1;
+				for (int i = 0; i < listaNazw.Length; i++)
 				{
 					listaNazw[i] = "";
 				}
-				DataGridView1.FirstDisplayedScrollingRowIndex = checked(DataGridView1.RowCount - 1);
+				DataGridView1.FirstDisplayedScrollingRowIndex = DataGridView1.RowCount - 1;
 				DataGridView1.Rows[0].Selected = false;
-				DataGridView1.Rows[checked(DataGridView1.Rows.Count - 2)].Selected = true;
+				DataGridView1.Rows[DataGridView1.Rows.Count - 2].Selected = true;
 				Label7.Text = listaWyborow[0];
 			}
 		}
@@ -380,8 +377,7 @@ namespace TimeTradingChecker
 		private void data_to_txt(List<double> dt, string filename, string sep)
 		{
 			StreamWriter streamWriter = new StreamWriter(filename, false);
-			int num = checked(dt.Count - 1);
-			for (int i = 0; i <= num; i = checked(i + 1))
+			for (int i = 0; i < dt.Count; i++)
 			{
 				streamWriter.Write(dt[i].ToString() + sep);
 			}
@@ -398,40 +394,35 @@ namespace TimeTradingChecker
 		private void clickcheck(object sender, EventArgs e)
 		{
 			Label7.Text = "";
-			int num = 5;
-			int num2 = checked(listaNazw.Count<string>() - 1);
-			int num3;
-			for (num3 = 0; num3 <= num2; num3 = checked(num3 + 1))
+			int wolnaRola = 5;
+			for (int i = 0; i < listaNazw.Length; i++)
 			{
-				if (Operators.CompareString(listaNazw[num3], "", false) == 0)
+				if (Operators.CompareString(listaNazw[i], "", false) == 0)
 				{
-					Label7.Text = listaWyborow[num3];
-					num = num3;
+					Label7.Text = listaWyborow[i];
+					wolnaRola = i;
 					break;
 				}
 			}
-			num3 = 0;
-			int num4 = checked(listaCheck.Count - 1);
-			for (int i = 0; i <= num4; i = checked(i + 1))
+			int zaznaczone = 0;
+			for (int i = 0; i < listaCheck.Count; i++)
 			{
 				if (listaCheck[i].Checked)
 				{
-					num3 = checked(num3 + 1);
+					zaznaczone++;
 				}
 			}
-			if (num3 == 4)
+			if (zaznaczone == 4)
 			{
 				Button2.Enabled = true;
-				int num5 = checked(listaCheck.Count - 1);
-				for (int j = 0; j <= num5; j = checked(j + 1))
+				for (int j = 0; j < listaCheck.Count; j++)
 				{
 					if (!listaCheck[j].Checked)
 					{
 						listaCheck[j].Enabled = false;
 					}
 				}
-				int num6 = checked(listaCheck2.Count - 1);
-				for (int k = 0; k <= num6; k = checked(k + 1))
+				for (int k = 0; k < listaCheck2.Count; k++)
 				{
 					if (Operators.CompareString(listaCheck2[k].Text, ((CheckBox)sender).Text, false) == 0)
 					{
@@ -451,13 +442,11 @@ namespace TimeTradingChecker
 			{
 				Button2.Enabled = false;
 				DoubleTrackBar1.Enabled = false;
-				int num7 = checked(listaCheck.Count - 1);
-				for (int l = 0; l <= num7; l = checked(l + 1))
+				for (int l = 0; l < listaCheck.Count; l++)
 				{
 					listaCheck[l].Enabled = true;
 				}
-				int num8 = checked(listaCheck2.Count - 1);
-				for (int m = 0; m <= num8; m = checked(m + 1))
+				for (int m = 0; m < listaCheck2.Count; m++)
 				{
 					if (Operators.CompareString(listaCheck2[m].Text, ((CheckBox)sender).Text, false) == 0)
 					{
@@ -467,9 +456,8 @@ namespace TimeTradingChecker
 			}
 			if (((CheckBox)sender).Checked)
 			{
-				listaNazw[num] = ((CheckBox)sender).Text;
-				int num9 = checked(listalabeli.Count - 1);
-				for (int n = 0; n <= num9; n = checked(n + 1))
+				listaNazw[wolnaRola] = ((CheckBox)sender).Text;
+				for (int n = 0; n < listalabeli.Count; n++)
 				{
 					if (Operators.CompareString(listalabeli[n].Name, ((CheckBox)sender).Text, false) == 0)
 					{
@@ -480,26 +468,24 @@ namespace TimeTradingChecker
 			}
 			else
 			{
-				int index2 = Array.IndexOf(listaNazw, ((CheckBox)sender).Text);
-				listaNazw[index2] = "";
-				int num10 = checked(listalabeli.Count - 1);
-				for (int num11 = 0; num11 <= num10; num11 = checked(num11 + 1))
+				int index = Array.IndexOf(listaNazw, ((CheckBox)sender).Text);
+				listaNazw[index] = "";
+				for (int n = 0; n < listalabeli.Count; n++)
 				{
-					if (Operators.CompareString(listalabeli[num11].Name, ((CheckBox)sender).Text, false) == 0)
+					if (Operators.CompareString(listalabeli[n].Name, ((CheckBox)sender).Text, false) == 0)
 					{
-						listalabeli[num11].Text = "";
+						listalabeli[n].Text = "";
 					}
 				}
 			}
-			num = 5;
+			wolnaRola = 5;
 			Label7.Text = "";
-			int num12 = checked(listaNazw.Count<string>() - 1);
-			for (int num13 = 0; num13 <= num12; num13 = checked(num13 + 1))
+			for (int i = 0; i < listaNazw.Length; i++)
 			{
-				if (Operators.CompareString(listaNazw[num13], "", false) == 0)
+				if (Operators.CompareString(listaNazw[i], "", false) == 0)
 				{
-					Label7.Text = listaWyborow[num13];
-					num = num13;
+					Label7.Text = listaWyborow[i];
+					wolnaRola = i;
 					break;
 				}
 			}
@@ -508,14 +494,13 @@ namespace TimeTradingChecker
 		private void Button2_Click(object sender, EventArgs e)
 		{
 			dane.Clear();
-			int num = checked(DataGridView1.Rows.Count - 1);
-			for (int i = 0; i <= num; i = checked(i + 1))
+			for (int i = 0; i < DataGridView1.Rows.Count; i++)
 			{
-				double item = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-				double item2 = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-				double item3 = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-				double item4 = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
-				dane.Add(Tuple.Create(DataGridView1.Rows[i].Cells[0].Value.ToString(), DataGridView1.Rows[i].Cells[1].Value.ToString(), item, item2, item3, item4));
+				double open = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[0]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+				double high = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[1]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+				double low = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[2]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+				double close = Conversions.ToDouble(Strings.Replace(Conversions.ToString(DataGridView1.Rows[i].Cells[listaNazw[3]].Value), ".", ",", 1, -1, CompareMethod.Binary));
+				dane.Add(Tuple.Create(DataGridView1.Rows[i].Cells[0].Value.ToString(), DataGridView1.Rows[i].Cells[1].Value.ToString(), open, high, low, close));
 			}
 			roznicowaneDane();
 			przyrostLogarytmiczny();
