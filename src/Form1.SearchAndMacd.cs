@@ -13,13 +13,13 @@ namespace TimeTradingChecker
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        private void dokonajPomiarow(List<Tuple<string, string, double, double, double, double>> dane1, List<Tuple<double, double, double, double>> daneWskazane, List<Tuple<double, double, double, double>> przyrostyWzgledne1, List<Tuple<double, double, double, double>> przyrostyWzgledneWskazane, List<Tuple<double, double, double, double>> przyrostyLogarytmiczne1, List<Tuple<double, double, double, double>> przyrostyLogarytmiczneWskazane, List<Tuple<double, double, double, double>> danezroznicowane1, List<Tuple<double, double, double, double>> danezroznicowaneWskazane, string nazwa, List<double> MACDP, List<double> SignalP, int k = 99)
+        private void dokonajPomiarow(List<Tuple<string, string, double, double, double, double>> dane1, List<Tuple<double, double, double, double>> daneWskazane, List<Tuple<double, double, double, double>> przyrostyWzgledne1, List<Tuple<double, double, double, double>> przyrostyWzgledneWskazane, List<Tuple<double, double, double, double>> przyrostyLogarytmiczne1, List<Tuple<double, double, double, double>> przyrostyLogarytmiczneWskazane, List<Tuple<double, double, double, double>> danezroznicowane1, List<Tuple<double, double, double, double>> danezroznicowaneWskazane, string nazwa, List<double> MACDP, List<double> SignalP, int wybranyTyp = 99)
         {
             listaPodobienstw.Clear();
             int numerDoPorownywania;
             numerDoPorownywania = System.Convert.ToInt32(NumericUpDown3.Value);
             int typszukania;
-            if (k == 99)
+            if (wybranyTyp == 99)
             {
                 try
                 {
@@ -33,7 +33,7 @@ namespace TimeTradingChecker
                 }
             }
             else
-                typszukania = k;
+                typszukania = wybranyTyp;
             if (typszukania == 1 | typszukania == 0 | typszukania == 2 | typszukania == 3 | typszukania == 4 | typszukania == 5 |typszukania == 6 | typszukania == 7)
             { }
             else
@@ -513,24 +513,24 @@ namespace TimeTradingChecker
             }
             if (listaPodobienstw.Count > 0)
             {
-                Form3 mojeP = new Form3();
-                mojeP.MyData = listaPodobienstw;
-                mojeP.MyData2 = dane1;
-                mojeP.MyData3 = daneWskazane;
-                mojeP.MyData4 = this.globalneprzesuniecieMacd;
-                mojeP.MyData5 = Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, Decimal.One));
-                mojeP.MyData6 = numerDoPorownywania;
-                mojeP.MyData7 = " projekt główny " + nazwa;
-                mojeP.MyData8 = typszukania;
+                Form3 wyniki = new Form3();
+                wyniki.Podobienstwa = listaPodobienstw;
+                wyniki.Dane = dane1;
+                wyniki.DaneWskazane = daneWskazane;
+                wyniki.PrzesuniecieMacd = this.globalneprzesuniecieMacd;
+                wyniki.IloscDanych = Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, Decimal.One));
+                wyniki.MiejscaPoPrzecinku = numerDoPorownywania;
+                wyniki.Tytul = " projekt główny " + nazwa;
+                wyniki.TypSzukania = typszukania;
                 if (CheckBox1.Checked)
                 {
-                    mojeP.MyData9 = true;
+                    wyniki.TylkoOpenClose = true;
                 }
                 else
                 {
-                    mojeP.MyData9 = false;
+                    wyniki.TylkoOpenClose = false;
                 }
-                mojeP.Show();
+                wyniki.Show();
             }
             else
             {

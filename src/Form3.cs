@@ -9,23 +9,23 @@ namespace TimeTradingChecker
     // Lists the periods that a search found and draws the one chosen beside the selected rows.
     public partial class Form3 : Form
     {
-        public List<Tuple<string, double>> MyData { get; set; }
+        public List<Tuple<string, double>> Podobienstwa { get; set; }
 
-        public List<Tuple<string, string, double, double, double, double>> MyData2 { get; set; }
+        public List<Tuple<string, string, double, double, double, double>> Dane { get; set; }
 
-        public List<Tuple<double, double, double, double>> MyData3 { get; set; }
+        public List<Tuple<double, double, double, double>> DaneWskazane { get; set; }
 
-        public int MyData4 { get; set; }
+        public int PrzesuniecieMacd { get; set; }
 
-        public int MyData5 { get; set; }
+        public int IloscDanych { get; set; }
 
-        public int MyData6 { get; set; }
+        public int MiejscaPoPrzecinku { get; set; }
 
-        public string MyData7 { get; set; }
+        public string Tytul { get; set; }
 
-        public int MyData8 { get; set; }
+        public int TypSzukania { get; set; }
 
-        public bool MyData9 { get; set; }
+        public bool TylkoOpenClose { get; set; }
 
         public Form3()
         {
@@ -34,8 +34,8 @@ namespace TimeTradingChecker
 
         private void Form3_Load(object sender, EventArgs e)
         {
-            Text = MyData7;
-            foreach (Tuple<string, double> podobny in MyData)
+            Text = Tytul;
+            foreach (Tuple<string, double> podobny in Podobienstwa)
             {
                 ListBox1.Items.Add(podobny.Item1 + "   " + (podobny.Item2 * 100).ToString("N2") + " %");
             }
@@ -52,17 +52,17 @@ namespace TimeTradingChecker
             wskazany.ChartType = SeriesChartType.Stock;
             wskazany.Color = Color.Red;
             wskazany.BorderWidth = 2;
-            string nazwa = MyData[ListBox1.SelectedIndex].Item1;
-            int start = MyData2.FindIndex(d => d.Item1 + " " + d.Item2 == nazwa);
-            for (int i = 0; i < MyData3.Count && start + i < MyData2.Count; i++)
+            string nazwa = Podobienstwa[ListBox1.SelectedIndex].Item1;
+            int start = Dane.FindIndex(d => d.Item1 + " " + d.Item2 == nazwa);
+            for (int i = 0; i < DaneWskazane.Count && start + i < Dane.Count; i++)
             {
-                var d = MyData2[start + i];
+                var d = Dane[start + i];
                 znaleziony.Points.AddXY(i, d.Item4, d.Item5, d.Item3, d.Item6);
             }
-            for (int i = 0; i < MyData3.Count; i++)
+            for (int i = 0; i < DaneWskazane.Count; i++)
             {
-                var d = MyData3[i];
-                wskazany.Points.AddXY(MyData3.Count + 1 + i, d.Item2, d.Item3, d.Item1, d.Item4);
+                var d = DaneWskazane[i];
+                wskazany.Points.AddXY(DaneWskazane.Count + 1 + i, d.Item2, d.Item3, d.Item1, d.Item4);
             }
         }
     }

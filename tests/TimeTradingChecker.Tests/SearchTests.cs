@@ -48,8 +48,8 @@ namespace TimeTradingChecker.Tests
             }
 
             Form3 results = Ui.Results();
-            Assert.Equal(type, results.MyData8);
-            List<string> found = results.MyData.Select(d => d.Item1).ToList();
+            Assert.Equal(type, results.TypSzukania);
+            List<string> found = results.Podobienstwa.Select(d => d.Item1).ToList();
             Assert.Contains(At(anotherFile ? 140 : 180), found);
             Assert.DoesNotContain(At(190), found);
             Assert.Equal(found.Count, results.ListBox1.Items.Count);
@@ -95,13 +95,13 @@ namespace TimeTradingChecker.Tests
             form.NumericUpDown2.Value = 80;
             Ui.Answer(Ui.Type("0"));
             form.Button3.PerformClick();
-            Assert.Equal(Tuple.Create(At(30), 0.8), Ui.Results().MyData.Single());
+            Assert.Equal(Tuple.Create(At(30), 0.8), Ui.Results().Podobienstwa.Single());
 
             form.NumericUpDown2.Value = 100;
             form.CheckBox1.Checked = true;
             Ui.Answer(Ui.Type("0"));
             form.Button3.PerformClick();
-            Assert.Equal(Tuple.Create(At(30), 1.0), Ui.Results().MyData.Single());
+            Assert.Equal(Tuple.Create(At(30), 1.0), Ui.Results().Podobienstwa.Single());
         }
 
         [Fact]
@@ -111,14 +111,14 @@ namespace TimeTradingChecker.Tests
             Form1 form = Ui.Drawn(Ui.Prices(200, 10), 150, 5);
             Ui.Answer(Ui.Type("1"));
             form.Button3.PerformClick();
-            Assert.Contains(Tuple.Create(At(140), 1.0), Ui.Results().MyData);
+            Assert.Contains(Tuple.Create(At(140), 1.0), Ui.Results().Podobienstwa);
 
             for (int i = 190; i < 195; i++)
                 form.DataGridView1.Rows[i].Selected = true;
             form.Button2.PerformClick();
             Ui.Answer(Ui.Type("4"));
             form.Button3.PerformClick();
-            Assert.Contains(Tuple.Create(At(180), 1.0), Ui.Results().MyData);
+            Assert.Contains(Tuple.Create(At(180), 1.0), Ui.Results().Podobienstwa);
         }
 
         [Fact]
