@@ -553,9 +553,9 @@ namespace TimeTradingChecker
             signal.Clear();
             histogram.Clear();
 
-            int iloscemaslow1 = Convert.ToInt32(this.NumericUpDown4.Value);
+            int iloscema1 = Convert.ToInt32(this.NumericUpDown4.Value);
 
-            int iloscemasvwap2 = Convert.ToInt32(this.NumericUpDown5.Value);
+            int iloscema2 = Convert.ToInt32(this.NumericUpDown5.Value);
 
             double wskaznik1 = default, wskaznik2 = default;
         
@@ -567,13 +567,13 @@ namespace TimeTradingChecker
             int sredniaemasignal;
             int przesuniecie2 = 0;
 
-            List<double> ema2kopia;
+            List<double> macdkopia;
             int przesunieciekopii2 = 0;
 
             int iloscdanych2;
             //obliczanie pierwszej ema
 
-            int loopTo = iloscemaslow1 - 1;
+            int loopTo = iloscema1 - 1;
             int tempListCount;
             for (tempListCount = 0; tempListCount <= loopTo; tempListCount++)
             {
@@ -586,16 +586,16 @@ namespace TimeTradingChecker
                     wskaznik1 += dane2[tempListCount].Item3;
                 }
             }
-            wskaznik1 /= iloscemaslow1;
+            wskaznik1 /= iloscema1;
             ema1.Add(wskaznik1);
             przesuniecie1 = 0;
             double wartoscmnożnika1, wartoscd;
             int loopTo1 = dane2.Count - 1;
             int tempListCount1;
-            for (tempListCount1 = iloscemaslow1; tempListCount1 <= loopTo1; tempListCount1++)
+            for (tempListCount1 = iloscema1; tempListCount1 <= loopTo1; tempListCount1++)
             {
                 // na bazie pierwszej
-                wartoscmnożnika1 = 2d / (iloscemaslow1 + 1);
+                wartoscmnożnika1 = 2d / (iloscema1 + 1);
                 if (this.RadioButton1.Checked)
                 {
                     wartoscd = dane2[tempListCount1].Item6 * wartoscmnożnika1 + ema1[przesuniecie1] * (1d - wartoscmnożnika1);
@@ -612,7 +612,7 @@ namespace TimeTradingChecker
 
             wskaznik1 = 0d;
             przesuniecie1 = 0;
-            int loopTo2 = iloscemasvwap2 - 1;
+            int loopTo2 = iloscema2 - 1;
             int tempListCount2;
             for (tempListCount2 = 0; tempListCount2 <= loopTo2; tempListCount2++)
             {
@@ -625,17 +625,17 @@ namespace TimeTradingChecker
                     wskaznik1 += dane2[tempListCount2].Item3;
                 }
             }
-            wskaznik1 /= iloscemasvwap2;
+            wskaznik1 /= iloscema2;
             ema2.Add(wskaznik1);
 
-            int loopTo3 = iloscemasvwap2;
+            int loopTo3 = iloscema2;
             int loopTo4 = dane2.Count - 1;
             int tempListCount3;
             double wartoscmnożnika2, wartoscd2;
             for (tempListCount3 = loopTo3; tempListCount3 <= loopTo4; tempListCount3++)
             {
                 // na bazie pierwszej
-                wartoscmnożnika2 = 2d / (iloscemasvwap2 + 1);
+                wartoscmnożnika2 = 2d / (iloscema2 + 1);
                 if (this.RadioButton1.Checked)
                 {
                     wartoscd2 = dane2[tempListCount3].Item6 * wartoscmnożnika2 + ema2[przesuniecie1] * (1d - wartoscmnożnika2);
@@ -652,7 +652,7 @@ namespace TimeTradingChecker
 
             ema1kopia = new List<double>();
             ema1kopia.AddRange(ema1);
-            przesunieciekopii = iloscemasvwap2 - iloscemaslow1;
+            przesunieciekopii = iloscema2 - iloscema1;
             int loopTo5 = przesunieciekopii - 1;
             int tempListCount4;
             for (tempListCount4 = 0; tempListCount4 <= loopTo5; tempListCount4++)
@@ -677,14 +677,14 @@ namespace TimeTradingChecker
 
             //Obliczenie drugiej EMA ale dla kolejnych linii sygnału.
 
-            ema2kopia = new List<double>();
-            ema2kopia.AddRange(MACD);
+            macdkopia = new List<double>();
+            macdkopia.AddRange(MACD);
             przesunieciekopii2 = sredniaemasignal;
             int loopTo8 = przesunieciekopii2 - 1;
             int tempListCount7;
             for (tempListCount7 = 0; tempListCount7 <= loopTo8; tempListCount7++)
-                ema2kopia.RemoveAt(0);
-            iloscdanych2 = ema2kopia.Count - 1;
+                macdkopia.RemoveAt(0);
+            iloscdanych2 = macdkopia.Count - 1;
             int loopTo9 = iloscdanych2;
             int tempListCount8;
             double wartoscmnożniksignal, wartoscdsignal;
@@ -692,17 +692,17 @@ namespace TimeTradingChecker
             {
                 // na bazie pierwszej
                 wartoscmnożniksignal = 2d / (sredniaemasignal + 1);
-                wartoscdsignal = ema2kopia[tempListCount8] * wartoscmnożniksignal + signal[przesuniecie2] * (1d - wartoscmnożniksignal);
+                wartoscdsignal = macdkopia[tempListCount8] * wartoscmnożniksignal + signal[przesuniecie2] * (1d - wartoscmnożniksignal);
                 signal.Add(wartoscdsignal);
                 przesuniecie2 += 1;
             }
 
             // histogram (używany do wykresów słupkowych)
 
-            int loopTo10 = ema2kopia.Count - 1;
+            int loopTo10 = macdkopia.Count - 1;
             int tempListCount9;
             for (tempListCount9 = 0; tempListCount9 <= loopTo10; tempListCount9++)
-                histogram.Add(ema2kopia[tempListCount9] - signal[tempListCount9 + 1]);
+                histogram.Add(macdkopia[tempListCount9] - signal[tempListCount9 + 1]);
         }
         
     }

@@ -21,10 +21,10 @@ namespace TimeTradingChecker
                 dr = dialog.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
-                    int SzukanieCondition;
+                    int typszukania;
                     try
                     {
-                        SzukanieCondition = Conversions.ToInteger(Interaction.InputBox("szukaj w danych:\r\n0 (oryginalnych), \r\n1 (rożnicowanych), \r\n2 (przyrosty log), \r\n3 (przyrosty względne), \r\n4 (różnica close/open), \r\n5 (średnia wszystkich).\r\n6 (MACD).\r\n7 (MACD+sygnał).\r\n.", "Wybierz opcję wyszukiwania.", "0", -1, -1));
+                        typszukania = Conversions.ToInteger(Interaction.InputBox("szukaj w danych:\r\n0 (oryginalnych), \r\n1 (rożnicowanych), \r\n2 (przyrosty log), \r\n3 (przyrosty względne), \r\n4 (różnica close/open), \r\n5 (średnia wszystkich).\r\n6 (MACD).\r\n7 (MACD+sygnał).\r\n.", "Wybierz opcję wyszukiwania.", "0", -1, -1));
                     }
                     catch (Exception ex)
                     {
@@ -34,7 +34,7 @@ namespace TimeTradingChecker
                         return;
                     }
 
-                    if (SzukanieCondition == 1 | SzukanieCondition == 0 | SzukanieCondition == 2 | SzukanieCondition == 3 | SzukanieCondition == 4 | SzukanieCondition == 5 | SzukanieCondition == 6 | SzukanieCondition == 7)
+                    if (typszukania == 1 | typszukania == 0 | typszukania == 2 | typszukania == 3 | typszukania == 4 | typszukania == 5 | typszukania == 6 | typszukania == 7)
                     {
                     }
                     else
@@ -43,7 +43,7 @@ namespace TimeTradingChecker
                         return;
                     }
 
-                    switch (SzukanieCondition)
+                    switch (typszukania)
                     {
                         case 0:
                             {
