@@ -178,17 +178,17 @@ namespace TimeTradingChecker {
             Chart1.Series[3].BorderWidth = 2;
             Chart1.Series[3].ChartType = SeriesChartType.Column;
 
-            int zaznaczonedane = default;
+            int podswietlona = 0;
             for (int d = 0, loopTo = DataGridView1.Rows.Count - 1; d <= loopTo; d++) {
                 if (DataGridView1.Rows[d].Selected == true)
-                    zaznaczonedane = d;
+                    podswietlona = d;
             }
-            if (zaznaczonedane != 0) {
-                minimum = danezroznicowane[zaznaczonedane - 1].Item1;
-                maximum = danezroznicowane[zaznaczonedane - 1].Item1;
+            if (podswietlona != 0) {
+                minimum = danezroznicowane[podswietlona - 1].Item1;
+                maximum = danezroznicowane[podswietlona - 1].Item1;
             }
             int licznik = 0;
-            if (zaznaczonedane != 0) {
+            if (podswietlona != 0) {
                 for (int d = 1, loopTo1 = DataGridView1.Rows.Count - 1; d <= loopTo1; d++) {
                     if (DataGridView1.Rows[d].Selected == true) {
                         Chart1.Series[0].Points.AddXY(licznik, danezroznicowane[d - 1].Item1);
