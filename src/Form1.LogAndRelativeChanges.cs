@@ -17,10 +17,10 @@ namespace TimeTradingChecker
             double yMax = 0;
             Chart2.Series.Clear();
             przyrostyLogarytmiczneWskazane.Clear();
-            Chart2.Series.Add(Conversions.ToString(0));
-            Chart2.Series.Add(Conversions.ToString(1));
-            Chart2.Series.Add(Conversions.ToString(2));
-            Chart2.Series.Add(Conversions.ToString(3));
+            Chart2.Series.Add("0");
+            Chart2.Series.Add("1");
+            Chart2.Series.Add("2");
+            Chart2.Series.Add("3");
             Chart2.Series[0].Name = "Open";
             Chart2.Series[0].Color = Color.Black;
             Chart2.Series[0].BorderWidth = 2;
@@ -120,10 +120,10 @@ namespace TimeTradingChecker
             double yMax = 0;
             Chart3.Series.Clear();
             przyrostyWzgledneWskazane.Clear();
-            Chart3.Series.Add(Conversions.ToString(0));
-            Chart3.Series.Add(Conversions.ToString(1));
-            Chart3.Series.Add(Conversions.ToString(2));
-            Chart3.Series.Add(Conversions.ToString(3));
+            Chart3.Series.Add("0");
+            Chart3.Series.Add("1");
+            Chart3.Series.Add("2");
+            Chart3.Series.Add("3");
             Chart3.Series[0].Name = "Open";
             Chart3.Series[0].Color = Color.Black;
             Chart3.Series[0].BorderWidth = 2;
@@ -219,7 +219,7 @@ namespace TimeTradingChecker
                 this.przyrostyLogarytmiczneWskazane,
                 this.danezroznicowane,
                 this.danezroznicowaneWskazane,
-                System.IO.Path.GetFileName(FileName).ToString(),
+                System.IO.Path.GetFileName(FileName),
                 this.MACD,
                 this.signal, 
                 99);

@@ -19,12 +19,12 @@ namespace TimeTradingChecker
             double maksima = 0;
 
             Chart4.Series.Clear();
-            Chart4.Series.Add(0.ToString());
-            Chart4.Series.Add(1.ToString());
-            Chart4.Series.Add(2.ToString());
-            Chart4.Series.Add(3.ToString());
-            Chart4.Series.Add(4.ToString());
-            Chart4.Series.Add(5.ToString());
+            Chart4.Series.Add("0");
+            Chart4.Series.Add("1");
+            Chart4.Series.Add("2");
+            Chart4.Series.Add("3");
+            Chart4.Series.Add("4");
+            Chart4.Series.Add("5");
 
             Chart4.Series[0].Name = "Histogram";
             Chart4.Series[0].Color = Color.LightGray;
@@ -176,11 +176,11 @@ namespace TimeTradingChecker
 
         private void DataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            if (Conversions.ToDecimal(DataGridView1.Rows.Count) > NumericUpDown1.Value)
+            if (DataGridView1.Rows.Count > NumericUpDown1.Value)
             {
-                if (Conversions.ToDecimal(e.RowIndex) > Conversions.ToDecimal(DataGridView1.Rows.Count) - NumericUpDown1.Value - 1m)
+                if (e.RowIndex > DataGridView1.Rows.Count - NumericUpDown1.Value - 1m)
                 {
-                    string strLineNo = Conversions.ToString(Conversions.ToDecimal(e.RowIndex) - (Conversions.ToDecimal(DataGridView1.Rows.Count) - NumericUpDown1.Value));
+                    string strLineNo = Conversions.ToString(e.RowIndex - (DataGridView1.Rows.Count - NumericUpDown1.Value));
                     var size = e.Graphics.MeasureString(strLineNo, Font);
                     if (DataGridView1.RowHeadersWidth < (int)Math.Round(size.Width + 20f))
                         DataGridView1.RowHeadersWidth = (int)Math.Round(size.Width + 20f);

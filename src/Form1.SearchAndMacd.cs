@@ -416,7 +416,7 @@ namespace TimeTradingChecker
                 case 6:
                     {
                         int licz06;
-                        MACDcreator(Convert.ToInt32(Decimal.Subtract(NumericUpDown1.Value, Decimal.One)),dane1);
+                        MACDcreator(Convert.ToInt32(NumericUpDown1.Value - 1m),dane1);
                         int loopTo15 = MACD.Count - 1;
                         for (licz06 = 0; licz06 <= loopTo15; licz06++)
                         {
@@ -438,7 +438,7 @@ namespace TimeTradingChecker
                             }
                             if (pasuje)
                             {
-                                nazwadnia = dane1[Convert.ToInt32(decimal.Subtract(decimal.Add(licz06,NumericUpDown5.Value), Decimal.One))].Item1 + " " + dane1[Convert.ToInt32(decimal.Subtract(decimal.Add(licz06, NumericUpDown5.Value), Decimal.One))].Item2;
+                                nazwadnia = dane1[Convert.ToInt32(licz06 + NumericUpDown5.Value - 1m)].Item1 + " " + dane1[Convert.ToInt32(licz06 + NumericUpDown5.Value - 1m)].Item2;
                                 int loopTo17 = MACDWskazane.Count - 1;
                                 for (tempListCount1 = 0; tempListCount1 <= loopTo17; tempListCount1++)
                                 {
@@ -464,8 +464,8 @@ namespace TimeTradingChecker
                 case 7:
                     {
                         int licz06;
-                        MACDcreator(Convert.ToInt32(Decimal.Subtract(NumericUpDown1.Value, Decimal.One)), dane1);
-                        licz06 = Convert.ToInt32(Decimal.Subtract(NumericUpDown6.Value, Decimal.One));
+                        MACDcreator(Convert.ToInt32(NumericUpDown1.Value - 1m), dane1);
+                        licz06 = Convert.ToInt32(NumericUpDown6.Value - 1m);
                         int loopTo15 = MACD.Count - 1;
                         for (int licznaj = licz06; licznaj <= loopTo15; licznaj++)
                         {
@@ -487,7 +487,7 @@ namespace TimeTradingChecker
                             }
                             if (pasuje)
                             {
-                                nazwadnia = dane1[Convert.ToInt32(decimal.Subtract(decimal.Add(licznaj, NumericUpDown5.Value), Decimal.One))].Item1 + " " + dane1[Convert.ToInt32(decimal.Subtract(decimal.Add(licznaj, NumericUpDown5.Value), Decimal.One))].Item2;
+                                nazwadnia = dane1[Convert.ToInt32(licznaj + NumericUpDown5.Value - 1m)].Item1 + " " + dane1[Convert.ToInt32(licznaj + NumericUpDown5.Value - 1m)].Item2;
                                 int loopTo17 = MACDWskazane.Count - 1;
                                 for (tempListCount1 = 0; tempListCount1 <= loopTo17; tempListCount1++)
                                 {
@@ -518,7 +518,7 @@ namespace TimeTradingChecker
                 wyniki.Dane = dane1;
                 wyniki.DaneWskazane = daneWskazane;
                 wyniki.PrzesuniecieMacd = this.globalneprzesuniecieMacd;
-                wyniki.IloscDanych = Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, Decimal.One));
+                wyniki.IloscDanych = Convert.ToInt32(NumericUpDown1.Value - 1m);
                 wyniki.MiejscaPoPrzecinku = numerDoPorownywania;
                 wyniki.Tytul = " projekt główny " + nazwa;
                 wyniki.TypSzukania = typszukania;
@@ -540,9 +540,9 @@ namespace TimeTradingChecker
 
         private void Button5_Click(object sender, EventArgs e)
         {
-            MACDcreator(Convert.ToInt32(Decimal.Subtract(NumericUpDown1.Value, Decimal.One)), dane);
-            WykresMACD(Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, Decimal.One)));
-            tworz_wykres(Convert.ToInt32(Decimal.Subtract(NumericUpDown1.Value, Decimal.One)));
+            MACDcreator(Convert.ToInt32(NumericUpDown1.Value - 1m), dane);
+            WykresMACD(Convert.ToInt32(NumericUpDown1.Value - 1m));
+            tworz_wykres(Convert.ToInt32(NumericUpDown1.Value - 1m));
         }
 
         public void MACDcreator(int iloscdanych, List<Tuple<string, string, double, double, double, double>> dane2)

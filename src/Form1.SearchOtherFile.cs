@@ -60,7 +60,7 @@ namespace TimeTradingChecker
                                     double close = Conversions.ToDouble(Strings.Replace(Conversions.ToString(dane.Rows[i][listaNazw[3]]), ".", ",", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary));
                                     DaneHistoryczne.Add(Tuple.Create(date, time, open, high, low, close));
                                 }
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane,danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 0);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane,danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 0);
                                 break;
                             }
 
@@ -99,7 +99,7 @@ namespace TimeTradingChecker
                                     }
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 1);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 1);
                                 break;
                             }
 
@@ -136,7 +136,7 @@ namespace TimeTradingChecker
                                     }
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 2);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 2);
                                 break;
                             }
 
@@ -173,7 +173,7 @@ namespace TimeTradingChecker
                                     }
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 3);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 3);
                                 break;
                             }
 
@@ -193,7 +193,7 @@ namespace TimeTradingChecker
                                     DaneHistoryczne.Add(Tuple.Create(date, time, open, high, low, close));
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 4);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 4);
                                 break;
                             }
 
@@ -213,7 +213,7 @@ namespace TimeTradingChecker
                                     DaneHistoryczne.Add(Tuple.Create(date, time, open, high, low, close));
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 5);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 5);
                                 break;
                             }
 
@@ -233,7 +233,7 @@ namespace TimeTradingChecker
                                     DaneHistoryczne.Add(Tuple.Create(date, time, open, high, low, close));
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 6);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 6);
                                 break;
                             }
 
@@ -254,7 +254,7 @@ namespace TimeTradingChecker
                                     DaneHistoryczne.Add(Tuple.Create(date, time, open, high, low, close));
                                 }
 
-                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName).ToString(), MACD, signal, 7);
+                                dokonajPomiarow(DaneHistoryczne, daneWskazane, przyrostyWzgledne, przyrostyWzgledneWskazane, przyrostyLogarytmiczne, przyrostyLogarytmiczneWskazane, danezroznicowane, danezroznicowaneWskazane, System.IO.Path.GetFileName(dialog.FileName), MACD, signal, 7);
                                 break;
                             }
                     }

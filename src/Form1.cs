@@ -505,9 +505,9 @@ namespace TimeTradingChecker
 			roznicowaneDane();
 			przyrostLogarytmiczny();
 			przyrostWzgledny();
-			MACDcreator(Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, decimal.One)), dane);
-			WykresMACD(Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, decimal.One)));
-			tworz_wykres(Convert.ToInt32(decimal.Subtract(NumericUpDown1.Value, decimal.One)));
+			MACDcreator(Convert.ToInt32(NumericUpDown1.Value - 1m), dane);
+			WykresMACD(Convert.ToInt32(NumericUpDown1.Value - 1m));
+			tworz_wykres(Convert.ToInt32(NumericUpDown1.Value - 1m));
 			tworz_wykresR();
 			tworz_wykresL();
 			tworz_wykresw();
